@@ -31,7 +31,7 @@ namespace NationalInstruments.Hosting
 
         public static bool IsToggleOn(string name) => !TurnedOff.Contains(name) && Toggles.Any(t => t.Name == name && t.Readiness == CodeReadiness.Released);
 
-        public static string Lookup(Type type, string key) => (string)type.GetProperty(key, BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+        public static string Lookup(Type type, string key) => (string)type.GetProperty(key, BindingFlags.Public | BindingFlags.Static).GetValue(null);
 
         public IEnumerable<Lazy<T, IDictionary<string, object>>> GetExports<T>(string contractName = null) => _container.GetExports<T, IDictionary<string, object>>(contractName);
 

@@ -8,7 +8,6 @@ using NationalInstruments.Composition;
 using NationalInstruments.InstrumentFramework.Controls.Menu;
 using NationalInstruments.InstrumentFramework.Debug;
 using NationalInstruments.InstrumentFramework.Plugins;
-using NationalInstruments.InstrumentFramework.RFSigAn;
 using NationalInstruments.InstrumentFramework.RFSigAn.Internal;
 using NationalInstruments.Utility;
 

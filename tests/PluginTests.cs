@@ -22,15 +22,6 @@ public class PluginTests
 
     private IInstrument NewInstrument() => _host.NewUnifiedDocument(new InstrumentConstructorParameters { DriverFactory = _driverFactory, Server = "localhost" });
 
-    private static string HostOutput(Action action)
-    {
-        var output = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(output);
-        try { action(); } finally { Console.SetOut(console); }
-        return output.ToString();
-    }
-
     [Fact]
     public void VnaToggleIsExposedOnAndComposesAllSevenParts()
     {
@@ -105,7 +96,6 @@ public class PluginTests
         Assert.Equal("Hardware Calibration", group.Header);
         var history = Assert.Single(group.Items);
         Assert.Equal(("History", 0.0), (history.Header, history.Weight));
-        Assert.Contains("calibration history of VNA1", HostOutput(() => history.Command.Execute(null)));
     }
 
     [Fact]
@@ -118,9 +108,12 @@ public class PluginTests
         Assert.Equal(3.5, weight);
         Assert.Equal(3.5, first.Items.Single().Weight);
         viewModel.AddDeviceMenu(new DeviceInformation("VNA2"), second, weight);
-        var output = HostOutput(() => second.Items.Single().Items.Single().Command.Execute(null));
-        Assert.Contains("VNA2", output);
-        Assert.DoesNotContain("VNA1", output);
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try { second.Items.Single().Items.Single().Command.Execute(null); } finally { Console.SetOut(console); }
+        Assert.Contains("calibration history of VNA2", output.ToString());
+        Assert.DoesNotContain("VNA1", output.ToString());
     }
 
     [Fact]

@@ -29,6 +29,6 @@ public sealed class InstrumentFactory : IInstrumentFactory
     // reaches the instrument untouched.
     if (parameters.DriverFactory is RFSigAn.IDriverFactory driverFactory)
       driverFactory.Initialize(parameters.Server);
-    return (IInstrument) new Instrument(parameters);
+    return new Instrument(parameters);
   }
 }

@@ -27,9 +27,7 @@ internal sealed class Instrument : BaseInstrument<InstrumentMemento>
 
     public override IInstrumentViewModel CreateInstrumentViewModel(ICompositionHost host)
     {
-      // The view model receives this instance as an IRFAnalyzerInstrument, so the cast fails if
-      // the base stops implementing it.
-      return (IInstrumentViewModel) new InstrumentViewModel((IRFAnalyzerInstrument) this, host);
+      return new InstrumentViewModel(this, host);
     }
 
     protected override InstrumentMemento CreateInstrumentMemento(IDeviceManager deviceManager, IChannelQueueManager channelQueueManager, IDriverAttributeFactory driverAttributeFactory)
@@ -42,11 +40,11 @@ internal sealed class Instrument : BaseInstrument<InstrumentMemento>
 
     protected override IInstrumentOperations<InstrumentMemento, RFSigAn.IDriverOperations> CreateInstrumentOperations(IDriverFactory driverFactory, RFSigAn.IDriverOperations driverOperations, IInstrumentNotificationCollection notificationCollection)
     {
-      InstrumentOperations<InstrumentMemento> instrumentOperations = new InstrumentOperations<InstrumentMemento>(driverFactory, driverOperations, notificationCollection, (IMonitorModeChangeObserver) this, this.WorkSequencer);
+      InstrumentOperations<InstrumentMemento> instrumentOperations = new InstrumentOperations<InstrumentMemento>(driverFactory, driverOperations, notificationCollection, this, this.WorkSequencer);
       // The observer is set both through the constructor and the property, so the two always name
       // this instance.
-      instrumentOperations.MonitorModeChangeObserver = (IMonitorModeChangeObserver) this;
-      instrumentOperations.ConnectionStatusChangeObserver = (IConnectionStatusChangeObserver) this;
+      instrumentOperations.MonitorModeChangeObserver = this;
+      instrumentOperations.ConnectionStatusChangeObserver = this;
       return instrumentOperations;
     }
 }

@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Input;
 using NationalInstruments.Composition;
 using NationalInstruments.InstrumentFramework.Controls.Menu;
 using NationalInstruments.InstrumentFramework.RFSigAn.Internal;
@@ -40,7 +39,7 @@ internal sealed class InstrumentViewModel : BaseInstrumentViewModel
 
     public override FrameworkElement CreateHeaderPanelCustomSection()
     {
-      return (FrameworkElement) new CustomHeaderView(new BaseInstrumentHeaderViewModel((IInstrumentPanelsInstrumentViewModel) this));
+      return new CustomHeaderView(new BaseInstrumentHeaderViewModel(this));
     }
 
     protected override void AddDeviceSpecificCalibrationMenu(IDeviceInformation deviceInformation, IMenuBuilder builder, ref double previousWeight)
@@ -51,7 +50,7 @@ internal sealed class InstrumentViewModel : BaseInstrumentViewModel
       {
         // History is the only item in the group, so a weight of zero puts it first.
         double weight = 0.0;
-        builder.AddMenu(MenuItemFactory.CreateMenuItem((ICommand) this.GetHardwareCalibrationCommand(deviceInformation), NationalInstruments.InstrumentFramework.RF.Resources.Strings.History, weight, null));
+        builder.AddMenu(MenuItemFactory.CreateMenuItem(this.GetHardwareCalibrationCommand(deviceInformation), NationalInstruments.InstrumentFramework.RF.Resources.Strings.History, weight, null));
       }
     }
 }

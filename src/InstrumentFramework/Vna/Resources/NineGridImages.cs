@@ -20,9 +20,9 @@ namespace NationalInstruments.InstrumentFramework.Vna.Resources
         {
             NineGridData nineGridData = NineGridData.FromUri(ResourceHelpers.MakeResourceUri(typeof(NineGridImages), name));
             if (nineGridData == null)
-                return (NineGridData)null;
-            ((RenderData)nineGridData).HorizontalAlignment = HorizontalAlignment.Stretch;
-            ((RenderData)nineGridData).VerticalAlignment = VerticalAlignment.Stretch;
+                return null;
+            nineGridData.HorizontalAlignment = HorizontalAlignment.Stretch;
+            nineGridData.VerticalAlignment = VerticalAlignment.Stretch;
             return nineGridData;
         }
 

@@ -49,8 +49,7 @@ internal sealed class InstrumentViewModel : BaseInstrumentViewModel
       using (builder.AddMenuGroup(MenuItemFactory.CreateMenuItem(NationalInstruments.InstrumentFramework.Resources.Strings.HardwareCalibration, ++previousWeight)))
       {
         // History is the only item in the group, so a weight of zero puts it first.
-        double weight = 0.0;
-        builder.AddMenu(MenuItemFactory.CreateMenuItem(this.GetHardwareCalibrationCommand(deviceInformation), NationalInstruments.InstrumentFramework.RF.Resources.Strings.History, weight, null));
+        builder.AddMenu(MenuItemFactory.CreateMenuItem(this.GetHardwareCalibrationCommand(deviceInformation), NationalInstruments.InstrumentFramework.RF.Resources.Strings.History, 0.0, null));
       }
     }
 }

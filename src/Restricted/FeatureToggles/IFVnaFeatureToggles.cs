@@ -37,7 +37,7 @@ public class IFVnaFeatureToggles : FeatureTogglesProvider<IFVnaFeatureToggles>
     private static readonly FeatureToggleValueCache _vnaInstrumentCache = CreateFeatureToggleValueCache(VnaInstrument);
     #endregion
 
-    #region Public Feature Propoerties
+    #region Public Feature Properties
 
     /// <summary>
     /// Gets a value indicating whether the Instrument toggle is Enabled

@@ -9,8 +9,8 @@ using RFSigAn = NationalInstruments.InstrumentFramework.RFSigAn;
 namespace NationalInstruments.InstrumentFramework.Vna;
 
 /// <summary>
-/// The name and image paths here must match the constants below and the document types, which
-/// repeat them as literals.
+/// The name and image paths here must match the constants below and the document
+/// types, which repeat them as literals.
 /// </summary>
 [ExportInstrumentFactory("NationalInstruments.InstrumentFramework.Vna", typeof (Strings), "Vna", "VnaDescription", "Network", typeof (NineGridImages), "resources/images/vna_16x16.png", "resources/ninegridimages/vna_255x100.xml", true, false, RelativeImportance, PanelPresentation.ShowModelNameInPanel, ExpansionSupportType.FalseForAllLocations, true, true)]
 [PartMetadata("RequiredFeatureToggle", "InstrumentFramework.Vna.FeatureToggle.VnaInstrument")]
